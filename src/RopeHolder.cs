@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class RopeHolder : MonoBehaviour {//pritaikoma linijos pecialiam uzdavinio sprendimui, o ne periminejamo rope skriptas
+
+	public Rigidbody BodyFrom; //   bodies, kurie jungiami linija
+	public Rigidbody BodyTo;
+
+	LineRenderer lr;
+
+	[ContextMenu("DrawLine")]
+	public void CreateLine () {
+		lr=gameObject.AddComponent<LineRenderer>();
+
+		lr.SetPosition(0,BodyFrom.transform.position);
+		lr.SetPosition(1,BodyTo.transform.position);
+	}
+}
