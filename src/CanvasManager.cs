@@ -73,6 +73,7 @@ public class CanvasManager : MonoBehaviour
 			MenuCanvas.gameObject.SetActive (false);
 			GameCanvas.gameObject.SetActive (false);
 			CreditsCanvas.gameObject.SetActive (false);
+			LoserCanvas.gameObject.SetActive (false);
 			foreach (Canvas canv in Levels) 
 			{
 				canv.gameObject.SetActive (false);

@@ -59,6 +59,7 @@ public class DragableObject : MonoBehaviour, IBeginDragHandler,IDragHandler,IEnd
 			}
 
 		}
+		isColliding = false;
 		if (spring != null) {
 			spring.enabled = false;
 		}

@@ -48,7 +48,7 @@ public class Gear : MonoBehaviour {
 
 	public void StopTweens()
 	{
-		iTween.Stop (rotator.gameObject);
+		rotator.StopTweens ();
 	}
 	public bool IsRotating()
 	{

@@ -83,6 +83,8 @@ public class GearHinge : MonoBehaviour {
 
 	public void SpawnTileAnimator()
 	{
+		tileAnimator = Instantiate(GearHingeSingleton.GetInstance ().TiltAnimatorPrefab, transform).GetComponent<TileAnimation> ();
+		tileAnimator.gearHinge = this;
 	}
 
 }

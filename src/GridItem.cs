@@ -27,5 +27,10 @@ public class GridItem : MonoBehaviour {
 	}
 	public void OnCollisionEnter2D(Collision2D collision)
 	{
+		// Entering the grid moves this object's parent back under GridObject.
+		if (collision.gameObject.name == "GridCollider") 
+		{
+			gameObject.transform.parent.gameObject.transform.parent = GridObject.transform;
+		}
 	}
 }

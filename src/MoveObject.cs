@@ -27,8 +27,7 @@ public class MoveObject : MonoBehaviour {
 
 	public void OnMouseDown()
 	{
-		// iTween.tweens counts tweens on every object, not only this one.
-		if (iTween.tweens.Count > 0) 
+		if (iTween.Count (this.gameObject) > 0) 
 		{
 			StopTween ();
 		}else 

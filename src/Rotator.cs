@@ -4,7 +4,7 @@ public class Rotator : MonoBehaviour {
 
 	public enum rotationDirection // kryptys kuria suksis gear, tik atsisukus taisyklinga
 	{
-		left,right
+		left,right,CounterClockwise = left,Clockwise = right
 	}
 	
 	[Range(1,100)]

@@ -92,6 +92,13 @@ public class TileAnimation : MonoBehaviour {
 	void Awake()
 	{
 		CheckRectTransform();
+		spareUpSprite = Instantiate(upSprite, upSprite.transform.parent);
+		spareDownSprite = Instantiate(downSprite, downSprite.transform.parent);
+	}
+
+	void Update()
+	{
+		InitChains();
 	}
 	private void CheckRectTransform()//tikrina, ar yra pastoves in rectTransform
 	{

@@ -22,8 +22,8 @@ public class TimerController : MonoBehaviour {//nes apt cia kazkoki reikia yra, 
 	{
 		timeElapsed = false;
 		timeSpent = 0f;
-		// Ticks once per second, starting one second from now; calling this twice without
-		// StopTimer makes it count twice as fast.
+		// Ticks once per second, starting one second from now; a countdown already running ends.
+		CancelInvoke("Countdown");
 		InvokeRepeating("Countdown",1,1);
 	}
 	public void StartTimer(float time) // startini su predef'd time
@@ -31,6 +31,7 @@ public class TimerController : MonoBehaviour {//nes apt cia kazkoki reikia yra, 
 		timeElapsed = false;
 		timeSpent = 0f;
 		StartTime = time;
+		CancelInvoke("Countdown");
 		InvokeRepeating("Countdown",1,1);
 	}
 

@@ -10,6 +10,20 @@ public class TweenAlpha : MonoBehaviour {
 	public float duration = 2f;//laikas
 	private float startTime;
 
+	void OnEnable () {
+		startTime = Time.time;
+	}
+
+	/// <summary>
+	/// The image fades from opaque to clear over duration seconds, and then its object hides.
+	/// </summary>
 	void Update () {
+		float fade = (Time.time - startTime) / duration;
+		Color color = FlashImage.color;
+		color.a = Mathf.Clamp01 (1 - fade);
+		FlashImage.color = color;
+		if (fade >= 1) {
+			FlashImageGameobject.SetActive (false);
+		}
 	}
 }
