@@ -42,6 +42,8 @@ public class GearHingeSpawner : MonoBehaviour ,IBeginDragHandler,IDragHandler,IE
 	}
 	public void OnEndDrag(PointerEventData eventData)
 	{
+		if (eventData.pointerCurrentRaycast.gameObject == null)
+			return;
 		Debug.Log (" onENDdrag" + eventData.pointerCurrentRaycast.gameObject.transform.parent.gameObject.name  );
 
 		// The end gear comes only from the parent of the object under the pointer at release.

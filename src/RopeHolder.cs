@@ -9,7 +9,8 @@ public class RopeHolder : MonoBehaviour {//pritaikoma linijos pecialiam uzdavini
 
 	[ContextMenu("DrawLine")]
 	public void CreateLine () {
-		lr=gameObject.AddComponent<LineRenderer>();
+		if(lr == null)
+			lr=gameObject.AddComponent<LineRenderer>();
 
 		lr.SetPosition(0,BodyFrom.transform.position);
 		lr.SetPosition(1,BodyTo.transform.position);

@@ -6,7 +6,7 @@ public class SetGridItemOriginSize : MonoBehaviour {//itvarko nezinau kur kita i
 	/// <summary>
 	/// Copies the current scale into DragableObject; it requires that component on the same object.
 	/// </summary>
-	public void OnEn5able()
+	public void OnEnable()
 	{
 		gameObject.GetComponent<DragableObject>().originScale = gameObject.transform.localScale;
 	}

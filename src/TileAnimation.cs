@@ -41,13 +41,13 @@ public class TileAnimation : MonoBehaviour {
 			{
 				// The spare pieces are placed one sprite width away, on opposite sides for the up
 				// and down chains, so the chains seem endless.
-				spareUpSprite.gameObject.transform.localPosition = new Vector3(upSprite.gameObject.transform.position.x + upSprite.rectTransform.sizeDelta.x,upSprite.gameObject.transform.position.y);
-				spareDownSprite.gameObject.transform.localPosition = new Vector3(downSprite.gameObject.transform.position.x - downSprite.rectTransform.sizeDelta.x,downSprite.gameObject.transform.position.y);
+				spareUpSprite.gameObject.transform.localPosition = new Vector3(upSprite.gameObject.transform.localPosition.x + upSprite.rectTransform.sizeDelta.x,upSprite.gameObject.transform.localPosition.y);
+				spareDownSprite.gameObject.transform.localPosition = new Vector3(downSprite.gameObject.transform.localPosition.x - downSprite.rectTransform.sizeDelta.x,downSprite.gameObject.transform.localPosition.y);
 			}
 			else//jei i kaire, tai ketinu atgal i kaire
 			{
-				spareUpSprite.gameObject.transform.localPosition = new Vector3(upSprite.gameObject.transform.position.x - upSprite.rectTransform.sizeDelta.x,upSprite.gameObject.transform.position.y);
-				spareDownSprite.gameObject.transform.localPosition = new Vector3(downSprite.gameObject.transform.position.x + downSprite.rectTransform.sizeDelta.x,downSprite.gameObject.transform.position.y);
+				spareUpSprite.gameObject.transform.localPosition = new Vector3(upSprite.gameObject.transform.localPosition.x - upSprite.rectTransform.sizeDelta.x,upSprite.gameObject.transform.localPosition.y);
+				spareDownSprite.gameObject.transform.localPosition = new Vector3(downSprite.gameObject.transform.localPosition.x + downSprite.rectTransform.sizeDelta.x,downSprite.gameObject.transform.localPosition.y);
 
 			}
 		}

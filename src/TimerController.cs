@@ -15,7 +15,7 @@ public class TimerController : MonoBehaviour {//nes apt cia kazkoki reikia yra, 
 	{
 		timeSpent = 0f;
 
-		Indicator.rectTransform.transform.rotation.SetLookRotation(Vector3.up);
+		Indicator.rectTransform.transform.rotation = Quaternion.identity;
 	}
 
 	public void StartThisTimer()// startini
@@ -40,12 +40,12 @@ public class TimerController : MonoBehaviour {//nes apt cia kazkoki reikia yra, 
 	{
 		CancelInvoke("Countdown");
 		timeSpent = 0f;
-		Indicator.rectTransform.transform.rotation.SetLookRotation(Vector3.up);
+		Indicator.rectTransform.transform.rotation = Quaternion.identity;
 		timeElapsed = false;
 	}
 	void Countdown()
 	{
-		if(StartTime - timeSpent == 0)
+		if(StartTime - timeSpent <= 1)
 		{
 			CancelInvoke("Countdown");
 		}

@@ -90,9 +90,6 @@ namespace UnityEngine
 
 		public static Quaternion Inverse (Quaternion q) => new Quaternion (-q.x, -q.y, -q.z, q.w);
 
-		// The scripts only call this on a copy (transform.rotation), so nothing they read changes.
-		public void SetLookRotation (Vector3 view) { }
-
 		public static Quaternion operator * (Quaternion a, Quaternion b) => new Quaternion (
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,

@@ -26,6 +26,7 @@ public class GearTests : SceneTest
 	public void GearTurnsItsChainsAndStartsATouchingGearTheOtherWay ()
 	{
 		TileAnimation chains = Chains (scene);
+		chains.transform.localPosition = new Vector3 (10, 5);
 		Level.Set (gear, "tileAnimator", chains);
 		Gear touching = Level.MakeGear ("Touching", scene);
 		Gear behind = Level.MakeGear ("Behind", scene);

@@ -94,13 +94,15 @@ public class LevelTests : SceneTest
 		Assert.Equal (-108, Angle (level.timer.Indicator), 3);
 		level.timer.StopTimer ();
 		Frames (8);
-		Assert.Equal (-108, Angle (level.timer.Indicator), 3);
+		Assert.Equal (0, Angle (level.timer.Indicator), 3);
 		level.timer.StartThisTimer ();
 		Frames (79);
 		Assert.Equal ("Level1Canvas", level.Shown ());
 		Frames (1);
 		Assert.Equal ("LoserCanvas", level.Shown ());
 		Assert.True (level.timer.timeElapsed);
+		Frames (16);
+		Assert.Equal (0, Angle (level.timer.Indicator), 3);
 	}
 
 	[Fact]

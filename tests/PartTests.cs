@@ -124,7 +124,7 @@ public class PartTests : SceneTest
 	public void OriginSizeIsTheCurrentScale ()
 	{
 		part.transform.localScale = new Vector3 (2, 3, 1);
-		part.gameObject.AddComponent<SetGridItemOriginSize> ().OnEn5able ();
+		part.gameObject.AddComponent<SetGridItemOriginSize> ();
 		Assert.Equal (new Vector3 (2, 3, 1), part.originScale);
 	}
 }
