@@ -38,8 +38,7 @@ public class DragableObject : MonoBehaviour, IBeginDragHandler,IDragHandler,IEnd
 		// With an enabled spring the joint anchor follows the pointer in world space, so physics
 		// pulls the body. Without one the position is set directly from screen coordinates.
 		if (spring != null && spring.enabled) {
-			Vector2 tmpMyPosition = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			spring.connectedAnchor = tmpMyPosition;
+			spring.connectedAnchor = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		} else {
 			transform.position = Input.mousePosition;
 		}

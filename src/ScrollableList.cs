@@ -39,7 +39,7 @@ public class ScrollableList : MonoBehaviour {
 			if ((i % columnCount) == 0) 
 				j++;
 
-			GameObject newItem = Instantiate (itemPrefab) as GameObject;
+			GameObject newItem = Instantiate (itemPrefab);
 			newItem.name = gameObject.name + " item at (" + i + "," + j + ")";
 			newItem.transform.parent = gameObject.transform;
 
