@@ -4,8 +4,8 @@ using UnityEngine.UI;
 public class CanvasManager : MonoBehaviour
 {
 	/// <summary>
-	/// The order is load-bearing: ShowScreen maps a level value to Levels[value - 3], so level is 0
-	/// and level6 is 5.
+	/// The order is load-bearing: ShowScreen maps a level value to Levels[value - level], so level is
+	/// 0 and level6 is 5.
 	/// </summary>
 	public enum Screens{Game,Menu,Credits,level, level2,level3,level4,level5,level6,loser};
 
@@ -90,7 +90,7 @@ public class CanvasManager : MonoBehaviour
 			} else {
 				// Any value not handled above is a level, so Levels needs at least six entries for
 				// level6.
-				Levels[(int)screen -3].gameObject.SetActive(true);
+				Levels[screen - Screens.level].gameObject.SetActive(true);
 			}
 	}
 }
